@@ -51,8 +51,10 @@ public class GameTests
     }
 
     [Fact]
-    public void SpawnerStartsOverAtNoHP()
+    public void SpawnerDropsAllKindsAndStartsOver()
     {
+        var tags = Enumerable.Range(0, 200).SelectMany(_ => { Play.Turn("wait 120"); return Items().Select(o => o.tag); });
+        Assert.Equal(5, tags.Distinct().Count());
         Play.spawner.hp = 0;
         Play.trashChanger.score = 3;
         Play.Turn("wait 120");

@@ -41,7 +41,7 @@ public class Spawner : MonoBehaviour
             {
                 Instantiate(gBottle, new Vector3(Random.Range(-7, 7), transform.position.y, transform.position.z), transform.rotation);
             }
-            else if (rng <= 100)
+            else if (rng <= 75)
             {
                 Instantiate(battery, new Vector3(Random.Range(-7, 7), transform.position.y, transform.position.z), transform.rotation);
 
@@ -51,7 +51,7 @@ public class Spawner : MonoBehaviour
                 Instantiate(book, new Vector3(Random.Range(-7, 7), transform.position.y, transform.position.z), transform.rotation);
 
             }
-            else if (rng <= 40)
+            else if (rng <= 100)
             {
                 Instantiate(apple, new Vector3(Random.Range(-7, 7), transform.position.y, transform.position.z), transform.rotation);
 
